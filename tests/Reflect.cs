@@ -1,0 +1,67 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The forms share static bitmaps and one X connection, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Games.Tests
+{
+    /// <summary>
+    /// Reaches the forms' private handlers and state, as the tests drive them the way the window
+    /// does. The forms load their files from the working directory, as under the start command.
+    /// </summary>
+    static class Reflect
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static Reflect()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        public static T Make<T>() where T : new()
+        {
+            return new T();
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, Any).SetValue(target, value);
+        }
+
+        /// <summary>How many cells of a board hold a piece.</summary>
+        public static int Blocks(int[,] brd)
+        {
+            return brd.Cast<int>().Count(piece => piece > 0);
+        }
+
+        public static MouseEventArgs Mouse(int x, int y)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+        }
+
+        public static PaintEventArgs Paint(Bitmap window)
+        {
+            return new PaintEventArgs(Graphics.FromImage(window), new Rectangle(0, 0, window.Width, window.Height));
+        }
+
+        public static void Same(Color expected, Color actual)
+        {
+            Assert.Equal(expected.ToArgb(), actual.ToArgb());
+        }
+    }
+}
