@@ -267,9 +267,9 @@ namespace CubeSlide
 			b2.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black), 1, 1, 52, 52);
 			b2.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black), 1, 52, 52, 1);
 			b2.FillPolygon(redbr, redpoints);
-			b2.FillPolygon(yellowbr, yellowpoints);
+			b2.FillPolygon(greenbr, yellowpoints);
 			b2.FillPolygon(bluebr, bluepoints);
-			b2.FillPolygon(greenbr, greenpoints);
+			b2.FillPolygon(yellowbr, greenpoints);
 
 			piececolor[2, 1] = 1;
 			piececolor[2, 2] = 4;
@@ -282,8 +282,8 @@ namespace CubeSlide
 			b3.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black), 1, 1, 52, 52);
 			b3.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black), 1, 52, 52, 1);
 			b3.FillPolygon(redbr, redpoints);
-			b3.FillPolygon(bluebr, bluepoints);
-			b3.FillPolygon(greenbr, greenpoints);
+			b3.FillPolygon(greenbr, bluepoints);
+			b3.FillPolygon(bluebr, greenpoints);
 			b3.FillPolygon(yellowbr, yellowpoints);
 
 			piececolor[3, 1] = 1;
