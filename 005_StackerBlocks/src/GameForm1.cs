@@ -396,7 +396,7 @@ namespace StackerBlocks
             Y=rndcnt2;
 
             // X + Y equals 2*rndcnt + 1 here, because rndcnt2 is rndcnt + 1 unless it wrapped.
-            if (X + Y < 99) X = rnd10[X + Y];
+            if (X + Y <= 99) X = rnd10[X + Y];
             if (X + Y > 99) X = rnd10[rndcnt];
             return X;
         }
