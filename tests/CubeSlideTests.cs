@@ -18,21 +18,6 @@ namespace Games.Tests
             new[] { 31, 7, 24, 7, 10, 29, 19, 23 },
         };
 
-        static Form1 Started()
-        {
-            var form = Make<Form1>();
-            Call(form, "Form1_Load", form, EventArgs.Empty);
-            return form;
-        }
-
-        /// <summary>Empties the board, as the tests set their own pieces.</summary>
-        static int[,] Cleared(Form1 form)
-        {
-            var brd = Get<int[,]>(form, "brd");
-            Array.Clear(brd, 0, brd.Length);
-            return brd;
-        }
-
         /// <summary>Moves the pointer into board cell (x, y), then presses the button.</summary>
         static void ClickCell(Form1 form, int x, int y)
         {
@@ -43,7 +28,7 @@ namespace Games.Tests
         [Fact]
         public void StartFillsTheBoardWithAFixedBottomRowAndDrawsIt()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var brd = Get<int[,]>(form, "brd");
                 for (int x = 1; x < 9; x++)
@@ -58,7 +43,7 @@ namespace Games.Tests
         [Fact]
         public void FirstClickSelectsOnlyAPiece()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 Call(form, "Form1_MouseMove", form, Mouse(100, 300));
                 Call(form, "Form1_MouseDown", form, Mouse(0, 0));
@@ -78,7 +63,7 @@ namespace Games.Tests
         [Fact]
         public void SecondClickOnAMatchingNeighbourTakesItsCell()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var brd = Cleared(form);
                 // Piece 1's bottom is blue, and so is piece 10's top.
@@ -94,7 +79,7 @@ namespace Games.Tests
         [Fact]
         public void EachSideMatchesOnlyTheNeighbourItTouches()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 // First cell, second cell, the second piece: 13's right side is piece 1's left
                 // (yellow), 3's bottom is 1's top (green), 7's left is 1's right (red).
@@ -114,7 +99,7 @@ namespace Games.Tests
         [Fact]
         public void SecondClickWithoutAColourMatchEndsTheTurn()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var brd = Cleared(form);
                 // Piece 1's bottom is blue, its own top green; the left and right sides differ too.
@@ -132,7 +117,7 @@ namespace Games.Tests
         [Fact]
         public void PiecesFallAndColumnsCloseUpLeftwards()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var brd = Cleared(form);
                 brd[2, 8] = 5; brd[3, 2] = 6;
@@ -149,7 +134,7 @@ namespace Games.Tests
         [Fact]
         public void EmptyBoardEndsTheGameAndTheClosingTextReplacesIt()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 Call(form, "timer1_Tick", form, EventArgs.Empty);
                 Assert.Equal(0, Get<int>(form, "gameover"));
@@ -165,7 +150,7 @@ namespace Games.Tests
         [Fact]
         public void EverySpriteDrawsTheSideColoursThatPiececolorNames()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var colours = new[] { Color.Empty, Color.Red, Color.Green, Color.Blue, Color.Yellow };
                 // A point inside the right, top, bottom and left triangles.

@@ -8,13 +8,6 @@ namespace Games.Tests
 {
     public class MultiplicationCreationTests
     {
-        static Form1 Started()
-        {
-            var form = Make<Form1>();
-            Call(form, "Form1_Load", form, EventArgs.Empty);
-            return form;
-        }
-
         /// <summary>Moves the pointer over board square (bx, by) in pic1, then clicks.</summary>
         static void ClickSquare(Form1 form, int bx, int by)
         {
@@ -44,7 +37,7 @@ namespace Games.Tests
         [Fact]
         public void StartShowsFourDigitsTheClockAndTheNextDigit()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var brd = Get<int[,]>(form, "brd");
                 Assert.Equal(new[] { 4, 7, 9 }, new[] { brd[4, 4], brd[4, 5], brd[5, 4] });
@@ -65,7 +58,7 @@ namespace Games.Tests
         [Fact]
         public void ClickPlacesTheDigitThatCompletesAProduct()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 // 4 x 7 = 28 to the left of square (6, 4), and the first digit shown is 8.
                 ClickSquare(form, 6, 4);
@@ -77,7 +70,7 @@ namespace Games.Tests
         [Fact]
         public void ProductCountsTwoToTheLeftRightAboveOrBelow()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 // Square (bx, by) to click, then the two cells that hold 2 and 3 in line with it.
                 var cases = new[]
@@ -101,7 +94,7 @@ namespace Games.Tests
         [Fact]
         public void ClickThatCompletesNoProductOrHitsAFilledSquareChangesNothing()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var before = (int[,])Get<int[,]>(form, "brd").Clone();
                 // 4 x 9 below square (4, 3) ends in 6, not the 8 shown.
@@ -116,7 +109,7 @@ namespace Games.Tests
         [Fact]
         public void NextDigitThatFitsNowhereIsReplacedByOneThatFits()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var brd = EmptyBoard(form);
                 var set1 = Get<int[]>(form, "set1");
@@ -134,7 +127,7 @@ namespace Games.Tests
         [Fact]
         public void ClockRollsSecondsIntoMinutesAndStopsWithNoEmptySquare()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 Set(form, "sec", 59);
                 Call(form, "timer2_Tick", form, EventArgs.Empty);
@@ -157,7 +150,7 @@ namespace Games.Tests
         [Fact]
         public void PastFiveMinutesTheClosingTextTakesTheInstructionsPlace()
         {
-            using (var form = Started())
+            using (var form = Loaded<Form1>())
             {
                 var panel = Get<Bitmap>(form, "bmp1");
                 Set(form, "min", 6);

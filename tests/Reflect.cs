@@ -28,6 +28,14 @@ namespace Games.Tests
             return new T();
         }
 
+        /// <summary>Makes a form and runs its Form1_Load handler, as its Load event does.</summary>
+        public static T Loaded<T>() where T : new()
+        {
+            var form = Make<T>();
+            Call(form, "Form1_Load", form, EventArgs.Empty);
+            return form;
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, Any).Invoke(target, args);
@@ -41,6 +49,14 @@ namespace Games.Tests
         public static void Set(object target, string field, object value)
         {
             target.GetType().GetField(field, Any).SetValue(target, value);
+        }
+
+        /// <summary>Empties a form's board brd, for a test that sets its own pieces.</summary>
+        public static int[,] Cleared(object form)
+        {
+            var brd = Get<int[,]>(form, "brd");
+            Array.Clear(brd, 0, brd.Length);
+            return brd;
         }
 
         /// <summary>How many cells of a board hold a piece.</summary>

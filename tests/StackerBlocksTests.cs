@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using StackerBlocks;
 using Xunit;
@@ -15,14 +14,6 @@ namespace Games.Tests
             var form = Make<GameForm1>();
             Call(form, "GameForm1_Paint", form, Paint(new Bitmap(792, 573)));
             return form;
-        }
-
-        /// <summary>Empties the board, as the tests set their own blocks.</summary>
-        static int[,] Cleared(GameForm1 form)
-        {
-            var brd = Get<int[,]>(form, "brd");
-            Array.Clear(brd, 0, brd.Length);
-            return brd;
         }
 
         /// <summary>Moves the pointer into board cell (x, y), then lets the button go.</summary>

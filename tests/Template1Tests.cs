@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using Template1;
 using Xunit;
@@ -16,9 +15,8 @@ namespace Games.Tests
         [Fact]
         public void StartLoadsThePlaceholderImageAndTheTiles()
         {
-            using (var form = Make<Form1>())
+            using (var form = Loaded<Form1>())
             {
-                Call(form, "Form1_Load", form, EventArgs.Empty);
                 Assert.Equal(48, Get<Image>(form, "bt1").Width);
                 Reflect.Same(Color.LightBlue, Get<Bitmap>(form, "bm5").GetPixel(23, 23));
             }
@@ -27,9 +25,8 @@ namespace Games.Tests
         [Fact]
         public void MovingThePointerTracksTheCellAndRedrawsTheBoard()
         {
-            using (var form = Make<Form1>())
+            using (var form = Loaded<Form1>())
             {
-                Call(form, "Form1_Load", form, EventArgs.Empty);
                 Call(form, "Form1_MouseMove", form, Mouse(296, 108));
                 Assert.Equal(3, Get<int>(form, "bx"));
                 Assert.Equal(2, Get<int>(form, "by"));
@@ -41,9 +38,8 @@ namespace Games.Tests
         [Fact]
         public void ClickPutsTheRoundPieceInTheLastCell()
         {
-            using (var form = Make<Form1>())
+            using (var form = Loaded<Form1>())
             {
-                Call(form, "Form1_Load", form, EventArgs.Empty);
                 Call(form, "Form1_MouseMove", form, Mouse(250, 110));
                 Call(form, "Form1_MouseClick", form, Mouse(0, 0));
                 Assert.Equal(5, Get<int[,]>(form, "brd")[2, 2]);
@@ -55,9 +51,8 @@ namespace Games.Tests
         [Fact]
         public void PointerLeftOfOrAboveTheBoardClampsToCellOne()
         {
-            using (var form = Make<Form1>())
+            using (var form = Loaded<Form1>())
             {
-                Call(form, "Form1_Load", form, EventArgs.Empty);
                 Call(form, "Form1_MouseMove", form, Mouse(10, 5));
                 Call(form, "Form1_MouseClick", form, Mouse(10, 5));
                 Assert.Equal(1, Get<int>(form, "bx"));
