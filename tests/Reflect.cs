@@ -12,26 +12,16 @@ namespace Games.Tests
 {
     /// <summary>
     /// Reaches the forms' private handlers and state, as the tests drive them the way the window
-    /// does. The forms load their files from the working directory, as under the start command.
+    /// does. The test host runs in the output folder, where the forms find their files.
     /// </summary>
     static class Reflect
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static Reflect()
-        {
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-        }
-
-        public static T Make<T>() where T : new()
-        {
-            return new T();
-        }
-
         /// <summary>Makes a form and runs its Form1_Load handler, as its Load event does.</summary>
         public static T Loaded<T>() where T : new()
         {
-            var form = Make<T>();
+            var form = new T();
             Call(form, "Form1_Load", form, EventArgs.Empty);
             return form;
         }

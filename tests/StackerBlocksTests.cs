@@ -11,7 +11,7 @@ namespace Games.Tests
 
         static GameForm1 Started()
         {
-            var form = Make<GameForm1>();
+            var form = new GameForm1();
             Call(form, "GameForm1_Paint", form, Paint(new Bitmap(792, 573)));
             return form;
         }
