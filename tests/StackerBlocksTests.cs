@@ -93,11 +93,12 @@ namespace Games.Tests
                     brd[1, 3 + i] = 4;      // column
                     brd[3 + i, 3 + i] = 5;  // diagonal
                     brd[10 - i, 5 + i] = 6; // other diagonal
+                    brd[4 - i, 7 + i] = 2;  // other diagonal, ending in column 1
                 }
                 brd[9, 1] = 1;
                 ClickCell(form, 9, 1);
                 ClickCell(form, 9, 2);
-                Assert.Equal(160, Get<int>(form, "score"));
+                Assert.Equal(200, Get<int>(form, "score"));
                 Assert.Equal(1, Blocks(brd));
                 Assert.Equal(1, brd[9, 2]);
             }

@@ -542,7 +542,7 @@ namespace StackerBlocks
                                     { brd[x, y] = 0; brd[x, y + 1] = 0; brd[x, y + 2] = 0; brd[x, y + 3] = 0; score += 40;delay=1; }
                         if (x < 8) if (y < 8) if (brd[x + 1, y + 1] == p) if (brd[x + 2, y + 2] == p) if (brd[x + 3, y + 3] == p)
                                     { brd[x + 1, y + 1] = 0; brd[x + 2, y + 2] = 0; brd[x + 3, y + 3] = 0; brd[x, y] = 0; score += 40; delay = 1; }
-                        if (y < 8) if (x > 4) if (brd[x - 1, y + 1] == p) if (brd[x - 2, y + 2] == p) if (brd[x - 3, y + 3] == p)
+                        if (y < 8) if (x > 3) if (brd[x - 1, y + 1] == p) if (brd[x - 2, y + 2] == p) if (brd[x - 3, y + 3] == p)
                                     { brd[x, y] = 0; brd[x - 1, y + 1] = 0; brd[x - 2, y + 2] = 0; brd[x - 3, y + 3] = 0; score += 40; delay = 1; }
                     }
                 }
