@@ -79,6 +79,8 @@ namespace Games.Tests
                     new[] { 3, 4, 4, 4, 4, 5 },
                     new[] { 4, 3, 4, 4, 5, 4 },
                     new[] { 4, 6, 4, 4, 5, 4 },
+                    new[] { 2, 3, 2, 2, 1, 2 },
+                    new[] { 3, 2, 2, 2, 2, 1 },
                 };
                 foreach (var c in cases)
                 {

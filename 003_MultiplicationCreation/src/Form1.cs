@@ -109,7 +109,7 @@ namespace MultiplicationCreation
 				// These bounds keep both neighbours inside rows and columns 1 to 8, so the border
 				// value 10 never enters a product. Requiring both neighbours below 20 means
 				// neither may be empty.
-				if (bx > 3)
+				if (bx > 2)
 				{
 					// checks the numbers in the opposite direction - two to the left
 					g = brd[by, bx - 1]; h = brd[by, bx - 2]; j = g * h; j = LastDigit(j); if (i == j && g < 20 && h < 20) a = 1;
@@ -119,7 +119,7 @@ namespace MultiplicationCreation
 					// two to the right
 					g = brd[by, bx + 1]; h = brd[by, bx + 2]; j = g * h; j = LastDigit(j); if (i == j && g < 20 && h < 20) a = 1;
 				}
-				if (by > 3)
+				if (by > 2)
 				{
 					// two above
 					g = brd[by - 1, bx]; h = brd[by - 2, bx]; j = g * h; j = LastDigit(j); if (i == j && g < 20 && h < 20) a = 1;
@@ -170,7 +170,7 @@ namespace MultiplicationCreation
 									if (h == 0) { i = g; t1 = m; t2 = n; }
 								}
 							}
-							if (l > 3)
+							if (l > 2)
 							{
 								m = brd[l - 1, k]; n = brd[l - 2, k]; g = m * n; g = LastDigit(g); g = LastDigit(g);
 								if (m < 20 && n < 20)
@@ -188,7 +188,7 @@ namespace MultiplicationCreation
 									if (h == 0) { i = g; t1 = m; t2 = n; }
 								}
 							}
-							if (k > 3)
+							if (k > 2)
 							{
 								m = brd[l, k - 1]; n = brd[l, k - 2]; g = m * n; g = LastDigit(g);
 								if (m < 20 && n < 20)
