@@ -272,7 +272,7 @@ namespace MultiplicationCreation
 		{
 			// sets up the frame and the seperator for the text area
 			if (min < 5) Instructions();
-			if (min > 5) EndPrint();
+			if (min > 4) EndPrint();
 			e.Graphics.DrawImage(bmp1, 10, 25);
 			// The rectangles shrink inward and are filled outer first, so each covers the middle
 			// of the one before. pic1 sits inside the last one.
