@@ -29,7 +29,7 @@ namespace Games.Tests
             using (var form = Started())
             {
                 Assert.Equal(1, Get<int>(form, "start"));
-                Assert.InRange(Blocks(Get<int[,]>(form, "brd")), 1, 5);
+                Assert.InRange(Blocks(Get<int[,]>(form, "brd")), 1, 6);
                 Reflect.Same(Grid, Get<Bitmap>(form, "bmp2").GetPixel(450, 480));
             }
         }

@@ -351,7 +351,7 @@ namespace StackerBlocks
 
             // Cells picked at random may repeat, in which case a later block overwrites an earlier
             // one.
-            for (int cnt = 1; cnt < 6; cnt++)
+            for (int cnt = 1; cnt < 7; cnt++)
             {
                 X = Rand10();
                 Y = Rand10();
