@@ -505,7 +505,7 @@ namespace StackerBlocks
                 // When points cleared a line, delay is 1 and that turn adds no new blocks. The
                 // next lift resets delay.
                 if (move == 3) if (delay == 0) AddPieces();
-                if (move == 1) { RemovePiece(); move = 2; delay = 0; }
+                if (move == 1) { RemovePiece(); delay = 0; if (move == 1) Gameover(); }
                 if (move == 3) move = 1;
                 if (move > 3) move = 1;
                 
@@ -513,7 +513,8 @@ namespace StackerBlocks
                 cnt2++;
                 if (cnt2 > rowcnt) {  cnt2 = 0; }
                
-                // The fill check only runs right after a lift, when move has just become 2.
+                // The fill check only runs after a click of the lift step: above when it lifted
+                // nothing, here when a block was lifted and move has just become 2.
                 if (move == 2) Gameover();
                 
                 this.Invalidate(); Update();
@@ -630,7 +631,7 @@ namespace StackerBlocks
         }
         /// <summary>
         /// A block can be lifted only if at least one orthogonal neighbour is empty, so that it has
-        /// somewhere to move.
+        /// somewhere to move. Only a lift moves the turn on to the drop.
         /// </summary>
         void RemovePiece()
         {
@@ -646,6 +647,7 @@ namespace StackerBlocks
                     oldbx = bx;
                     oldby = by;
                     brd[bx, by] = 0;
+                    move = 2;
                 }
         }
 
