@@ -162,10 +162,10 @@ namespace StackerBlocks
             if (gameover < 1) Update();
             if (gameover < 1) DrawFrame();
             g.DrawImage(bmp1, 5, 50);
-            g.DrawLine(new Pen(Color.Blue), 178, 18, 682, 18);
-            g.DrawLine(new Pen(Color.Blue), 178, 521, 682, 521);
-            g.DrawLine(new Pen(Color.Blue), 178, 18, 178, 521);
-            g.DrawLine(new Pen(Color.Blue), 681, 18, 681, 521);
+            g.DrawLine(Pens.Blue, 178, 18, 682, 18);
+            g.DrawLine(Pens.Blue, 178, 521, 682, 521);
+            g.DrawLine(Pens.Blue, 178, 18, 178, 521);
+            g.DrawLine(Pens.Blue, 681, 18, 681, 521);
             g.DrawImage(bmp2, 180, 20);
             
         }
@@ -302,21 +302,21 @@ namespace StackerBlocks
             int cnt = 0;
             while (cnt < 10)
             {
-                z.DrawLine(new Pen(Color.Aquamarine), cnt * 50, 0, cnt * 50, 499);
+                z.DrawLine(Pens.Aquamarine, cnt * 50, 0, cnt * 50, 499);
                 cnt++;
             }
-            z.DrawLine(new Pen(Color.Aquamarine), 499, 0, 499, 499);
-            z.DrawLine(new Pen(Color.Aquamarine), 0, 499, 499, 499);
+            z.DrawLine(Pens.Aquamarine, 499, 0, 499, 499);
+            z.DrawLine(Pens.Aquamarine, 0, 499, 499, 499);
             cnt = 0;
             while (cnt < 10)
             {
-                z.DrawLine(new Pen(Color.Aquamarine), 0, 50 * cnt, 499, 50 * cnt);
+                z.DrawLine(Pens.Aquamarine, 0, 50 * cnt, 499, 50 * cnt);
                 cnt++;
             }
-            z.DrawLine(new Pen(Color.Blue), 2, 2,2,498);
-            z.DrawLine(new Pen(Color.Blue), 2, 2, 498, 2);
-            z.DrawLine(new Pen(Color.Blue), 2, 498, 498, 498);
-            z.DrawLine(new Pen(Color.Blue), 497, 498, 497, 2);
+            z.DrawLine(Pens.Blue, 2, 2,2,498);
+            z.DrawLine(Pens.Blue, 2, 2, 498, 2);
+            z.DrawLine(Pens.Blue, 2, 498, 498, 498);
+            z.DrawLine(Pens.Blue, 497, 498, 497, 2);
 
 
 
