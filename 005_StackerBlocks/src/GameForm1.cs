@@ -505,7 +505,9 @@ namespace StackerBlocks
                 // When points cleared a line, delay is 1 and that turn adds no new blocks. The
                 // next lift resets delay.
                 if (move == 3) if (delay == 0) AddPieces();
-                if (move == 1) { RemovePiece(); delay = 0; if (move == 1) Gameover(); }
+                // The fill check runs after each click of the lift step, whether it lifted a block
+                // or not, so a full board with nothing to lift still ends the game.
+                if (move == 1) { RemovePiece(); delay = 0; Gameover(); }
                 if (move == 3) move = 1;
                 if (move > 3) move = 1;
                 
@@ -513,9 +515,6 @@ namespace StackerBlocks
                 cnt2++;
                 if (cnt2 > rowcnt) {  cnt2 = 0; }
                
-                // The fill check only runs after a click of the lift step: above when it lifted
-                // nothing, here when a block was lifted and move has just become 2.
-                if (move == 2) Gameover();
                 
                 this.Invalidate(); Update();
             }
