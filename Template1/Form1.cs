@@ -46,7 +46,7 @@ namespace Template1
         int gameover = 0;
         int start = 0;
        
-        System. Random rnd = new Random();       
+        Random rnd = new Random();       
 
         int[,] brd = new int[60, 60];
         int[,] brd2 = new int[60, 60];
@@ -118,10 +118,10 @@ namespace Template1
             bx = mx / 48 - 3;
             by = my / 48;
             // Keeps the indices between 1 and 18, inside the 60 × 60 arrays.
-            if (!(bx >= 1)) { bx = 1; }
-            if (!(by >= 1)) { by = 1; }
-            if (!(bx <= 18)) { bx = 18; }
-            if (!(by <= 18)) { by = 18; }
+            if (bx < 1) { bx = 1; }
+            if (by < 1) { by = 1; }
+            if (bx > 18) { bx = 18; }
+            if (by > 18) { by = 18; }
 
             // Next(1, 7) excludes the upper bound, so each value is 1 to 6.
             r1= rnd.Next(1, 7);
