@@ -172,7 +172,7 @@ namespace MultiplicationCreation
 							}
 							if (l > 2)
 							{
-								m = brd[l - 1, k]; n = brd[l - 2, k]; g = m * n; g = LastDigit(g); g = LastDigit(g);
+								m = brd[l - 1, k]; n = brd[l - 2, k]; g = m * n; g = LastDigit(g);
 								if (m < 20 && n < 20)
 								{
 									if (o == g) h = 1;
