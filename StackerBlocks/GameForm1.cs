@@ -159,7 +159,7 @@ namespace StackerBlocks
             z2.DrawString(dx.ToString(), myfont, Brushes.White, 100, 20);
             if (gameover > 0) EndPrint();
             
-            if (gameover < 1) Update();
+            if (gameover < 1) DrawBlocks();
             if (gameover < 1) DrawFrame();
             g.DrawImage(bmp1, 5, 50);
             g.DrawLine(Pens.Blue, 178, 18, 682, 18);
@@ -221,7 +221,7 @@ namespace StackerBlocks
         /// Cell (x, y) is drawn at pixel (X, Y) on a 50-pixel pitch. The green tile marks reachable
         /// squares left by ScanBoard, and a block drawn afterwards covers it.
         /// </summary>
-        void Update()
+        void DrawBlocks()
         {
             int x = 1;
             int y = 1;
@@ -475,7 +475,7 @@ namespace StackerBlocks
             r2 = rnd.Next(1, 7);
             cnt = 0;
             this.Invalidate();
-            Update();
+            DrawBlocks();
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace StackerBlocks
                 if (cnt2 > rowcnt) {  cnt2 = 0; }
                
                 
-                this.Invalidate(); Update();
+                this.Invalidate(); DrawBlocks();
             }
         }
 
