@@ -21,7 +21,7 @@ namespace StackerBlocks
         private int cnt = 0;
         private int bx = 0;
         private int by = 0;
-        private int dx = 0;
+        private int lasttries = 0;
         private int oldbx = 0;
         private int oldby = 0;
         private int pathclear = 0;
@@ -155,8 +155,8 @@ namespace StackerBlocks
 
             z2.DrawString("Score  =", myfont, Brushes.White, 10, 40);
             z2.DrawString(score.ToString(), myfont, Brushes.White, 100, 40);
-            // dx holds the number of random tries AddPieces needed on its last call.
-            z2.DrawString(dx.ToString(), myfont, Brushes.White, 100, 20);
+            // lasttries holds the number of random tries AddPieces needed on its last call.
+            z2.DrawString(lasttries.ToString(), myfont, Brushes.White, 100, 20);
             if (gameover > 0) EndPrint();
             
             if (gameover < 1) DrawBlocks();
@@ -579,7 +579,7 @@ namespace StackerBlocks
             int T=1;
             int U = 1;
             int cnt = 0;
-            int newgame = 0;
+            int tries = 0;
 
             while (cnt < 8)
             {
@@ -587,16 +587,16 @@ namespace StackerBlocks
                 X = Rand10();
                 Y = Rand10();
                 if (brd[X, Y] == 0) { brd[X, Y] = P; cnt++; }
-                newgame++;
+                tries++;
                 // Caps random tries at 2000 so a nearly full board cannot loop forever. Setting
                 // cnt = 11 ends the loop.
-                if (newgame > 2000) cnt = 11;
+                if (tries > 2000) cnt = 11;
             }
 
-            dx = newgame;
+            lasttries = tries;
             X = 1; Y = 1;
 
-            if (newgame>10)
+            if (tries>10)
             while (X < 11)
             {
                 while (Y < 11)
