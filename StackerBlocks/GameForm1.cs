@@ -372,11 +372,9 @@ namespace StackerBlocks
         /// </summary>
         int Rand6()
         {
-            int X=1;
             rndcnt++;
             if (rndcnt > 99) rndcnt = 1;
-            X = rnd6[rndcnt];
-            return X;
+            return rnd6[rndcnt];
         }
         /// <summary>
         /// Steps the same cursor as Rand6 and reads rnd10 at 2*rndcnt+1. For example, rndcnt = 10
